@@ -13,9 +13,8 @@ namespace DnsSetup
         static void Main(string[] args)
         {
             Console.WriteLine("Added to the host entry :");
-            // The returned result is ignored, so the next message prints even on failure.
-            ModifyHostsFile(DNSik);
-            Console.WriteLine("You can now enter devsite.example:6969 in your browser");
+            if (ModifyHostsFile(DNSik))
+                Console.WriteLine("You can now enter devsite.example:6969 in your browser");
         }
 
         public static bool ModifyHostsFile(string entry)
