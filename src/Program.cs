@@ -8,12 +8,12 @@ namespace DnsSetup
         /// <summary>
         /// The leading newline keeps the entry off the end of an unterminated last line.
         /// </summary>
-        const string DNSik = "\n127.0.0.1 devsite.example";
+        const string HostsEntry = "\n127.0.0.1 devsite.example";
 
         static void Main(string[] args)
         {
             Console.WriteLine("Added to the host entry :");
-            if (ModifyHostsFile(DNSik))
+            if (ModifyHostsFile(HostsEntry))
                 Console.WriteLine("You can now enter devsite.example:6969 in your browser");
         }
 
